@@ -25,7 +25,7 @@ public class coinscript : MonoBehaviour
 		else if(hit.gameObject.tag == "enemy")
 		{
 			UnityEngine.Object.Destroy(coin);
-			hit.gameObject.SendMessage("AddEnemyMoney", 1);
+			square.SendMessage("AddEnemyMoney", 1);
 		}
 	}
 

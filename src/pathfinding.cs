@@ -20,7 +20,7 @@ public class pathfinding : MonoBehaviour
 
 	public virtual void Start()
 	{
-		target = GameObject.FindWithTag("Player").transform;
+		target = GameObject.FindWithTag("player_square").transform;
 	}
 
 	public virtual void Update()
