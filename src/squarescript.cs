@@ -173,6 +173,8 @@ public class squarescript : MonoBehaviour
 	public virtual void AddEnemyMoney(int amount)
 	{
 		enemyCoins++;
+		if(coinCount + enemyCoins == coinGoal)
+			lose = true;
 	}
 
 	public virtual void OnGUI()
@@ -201,7 +203,7 @@ public class squarescript : MonoBehaviour
 			var instructions3 = new Rect(halfButtonWidth - 400 / 2, halfButtonHeight - 160 / 2, 400, 160);
 			var header3 = "You win! Click here to proceed to the next level :D";
 			GUI.skin.button = style;
-			var _levStr = levArr[level + 1];
+			var _levStr = levArr[(level + 1) % levArr.Length];
 			if(GUI.Button(instructions3, header3))
 				UnityEngine.SceneManagement.SceneManager.LoadScene(_levStr);
 		}

@@ -126,6 +126,10 @@ public class jobs
 		Assert.StartsWith("You win!", Assert.Single(GUI.buttons));
 		Click();
 		Assert.Equal("level2", SceneManager.GetActiveScene().name);
+		play.Load("level7");
+		TakeTheCoins();
+		Click();
+		Assert.Equal("level1", SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]
@@ -136,6 +140,11 @@ public class jobs
 		Assert.Equal(1, Square().enemyCoins);
 		Assert.Equal(4, Coins());
 		TakeTheCoins();
+		Assert.True(Square().lose);
+		play.Load("level2");
+		foreach(var coin in GameObject.FindGameObjectsWithTag("coin"))
+			Place(coin, 14.5f, -0.5f);
+		Frames(15);
 		Assert.True(Square().lose);
 	}
 
