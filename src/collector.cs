@@ -45,11 +45,11 @@ public class collector : MonoBehaviour
 			if(!(transform.position.y <= nearestY)) incY = -1;
 			if(!(Mathf.Abs(nearestX - transform.position.x) <= (Mathf.Abs(nearestY - transform.position.y))))
 			{
-				transform.position = (transform.position = new Vector3(transform.position.x + incX, transform.position.y, transform.position.z));
+				transform.position = new Vector3(transform.position.x + incX, transform.position.y, transform.position.z);
 			}
 			else
 			{
-				transform.position = (transform.position = new Vector3(transform.position.x, transform.position.y + incY, transform.position.z));
+				transform.position = new Vector3(transform.position.x, transform.position.y + incY, transform.position.z);
 			}
 			count = 0;
 		}

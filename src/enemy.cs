@@ -28,11 +28,11 @@ public class enemy : MonoBehaviour
 
 			if(!(Mathf.Abs(moveX - transform.position.x) <= (Mathf.Abs(moveY - transform.position.y))))
 			{
-				transform.position = (transform.position = new Vector3(transform.position.x + incX, transform.position.y , transform.position.z));
+				transform.position = new Vector3(transform.position.x + incX, transform.position.y, transform.position.z);
 			}
 			else
 			{
-				transform.position = (transform.position = new Vector3(transform.position.x, transform.position.y + incY , transform.position.z));
+				transform.position = new Vector3(transform.position.x, transform.position.y + incY, transform.position.z);
 			}
 			count = 0;
 		}

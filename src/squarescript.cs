@@ -142,8 +142,8 @@ public class squarescript : MonoBehaviour
 		if(coll.gameObject.tag == "enemy")
 		{
 			print("hit enemy");
-			transform.position = (transform.position = new Vector3(startX, transform.position.y , transform.position.z));
-			transform.position = (transform.position = new Vector3(transform.position.x, startY , transform.position.z));
+			transform.position = new Vector3(startX, transform.position.y, transform.position.z);
+			transform.position = new Vector3(transform.position.x, startY, transform.position.z);
 		}
 		if(coll.gameObject.tag == "wall")
 			print("hit wall");
