@@ -17,29 +17,24 @@ public class collector : MonoBehaviour
 		count++;
 		if(count == 30)
 		{
-			int incX;
-			int incY;
-			incX = 1;
-			incY = 1;
+			int incX = 1;
+			int incY = 1;
 			var coins = GameObject.FindGameObjectsWithTag("coin");
 			var nearestDist = Mathf.Infinity;
 			var closestObj = default(GameObject);
 			var nearestX = default(float);
 			var nearestY = default(float);
+			for (int index = 0; index < coins.Length; index++)
 			{
-				var coinList = coins;
-				for (int index = 0; index < coinList.Length; index++)
+				var obj = coins[index];
+				var dist = (obj.transform.position.x - transform.position.x) * (obj.transform.position.x - transform.position.x) + (obj.transform.position.y - transform.position.y) * (obj.transform.position.y - transform.position.y);
+				if (!(dist >= nearestDist))
 				{
-					var obj = coinList[index];
-					var dist = (obj.transform.position.x - transform.position.x) * (obj.transform.position.x - transform.position.x) + (obj.transform.position.y - transform.position.y) * (obj.transform.position.y - transform.position.y);
-					if (!(dist >= nearestDist))
-					{
-						nearestDist = dist;
-						closestObj = obj;
-					}
-					nearestX = closestObj.transform.position.x;
-					nearestY = closestObj.transform.position.y;
+					nearestDist = dist;
+					closestObj = obj;
 				}
+				nearestX = closestObj.transform.position.x;
+				nearestY = closestObj.transform.position.y;
 			}
 			if(!(transform.position.x <= nearestX)) incX = -1;
 			if(!(transform.position.y <= nearestY)) incY = -1;

@@ -25,7 +25,6 @@ public class pathfinding : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var distAway = Vector3.Distance(myTransform.position, target.position);
 		var moveAmount = moveSpeed * Time.deltaTime;
 		myTransform.position = Vector3.MoveTowards(myTransform.position, target.position, moveAmount);
 	}

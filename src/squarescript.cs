@@ -49,8 +49,6 @@ public class squarescript : MonoBehaviour
 		currKey = "start";
 		count = 0;
 		cells = new GameObject[columns,rows];
-		var i = default(float);
-		var j = default(float);
 		win = false;
 		lose = false;
 		scene = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
@@ -203,9 +201,8 @@ public class squarescript : MonoBehaviour
 			var instructions3 = new Rect(halfButtonWidth - 400 / 2, halfButtonHeight - 160 / 2, 400, 160);
 			var header3 = "You win! Click here to proceed to the next level :D";
 			GUI.skin.button = style;
-			var _levStr = levArr[(level + 1) % levArr.Length];
 			if(GUI.Button(instructions3, header3))
-				UnityEngine.SceneManagement.SceneManager.LoadScene(_levStr);
+				UnityEngine.SceneManagement.SceneManager.LoadScene(levArr[(level + 1) % levArr.Length]);
 		}
 		if(lose)
 		{
