@@ -28,7 +28,7 @@ public class collector : MonoBehaviour
 			{
 				var obj = coins[index];
 				var dist = (obj.transform.position.x - transform.position.x) * (obj.transform.position.x - transform.position.x) + (obj.transform.position.y - transform.position.y) * (obj.transform.position.y - transform.position.y);
-				if (!(dist >= nearestDist))
+				if (dist < nearestDist)
 				{
 					nearestDist = dist;
 					closestObj = obj;
@@ -36,9 +36,9 @@ public class collector : MonoBehaviour
 				nearestX = closestObj.transform.position.x;
 				nearestY = closestObj.transform.position.y;
 			}
-			if(!(transform.position.x <= nearestX)) incX = -1;
-			if(!(transform.position.y <= nearestY)) incY = -1;
-			if(!(Mathf.Abs(nearestX - transform.position.x) <= (Mathf.Abs(nearestY - transform.position.y))))
+			if(transform.position.x > nearestX) incX = -1;
+			if(transform.position.y > nearestY) incY = -1;
+			if(Mathf.Abs(nearestX - transform.position.x) > Mathf.Abs(nearestY - transform.position.y))
 			{
 				transform.position = new Vector3(transform.position.x + incX, transform.position.y, transform.position.z);
 			}

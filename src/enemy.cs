@@ -23,10 +23,10 @@ public class enemy : MonoBehaviour
 			int incY = 1;
 			var moveX = GameObject.Find("Square").transform.position.x;
 			var moveY = GameObject.Find("Square").transform.position.y;
-			if(!(transform.position.x <= moveX)) incX = -1;
-			if(!(transform.position.y <= moveY)) incY = -1;
+			if(transform.position.x > moveX) incX = -1;
+			if(transform.position.y > moveY) incY = -1;
 
-			if(!(Mathf.Abs(moveX - transform.position.x) <= (Mathf.Abs(moveY - transform.position.y))))
+			if(Mathf.Abs(moveX - transform.position.x) > Mathf.Abs(moveY - transform.position.y))
 			{
 				transform.position = new Vector3(transform.position.x + incX, transform.position.y, transform.position.z);
 			}

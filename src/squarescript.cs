@@ -122,10 +122,10 @@ public class squarescript : MonoBehaviour
 					}
 				}
 			}
-			if(!(curr.x >= leftWall)) curr.x = curr.x + 1;
-			if(!(curr.x <= rightWall)) curr.x = curr.x - 1;
-			if(!(curr.y <= upWall)) curr.y = curr.y - 1;
-			if(!(curr.y >= downWall)) curr.y = curr.y + 1;
+			if(curr.x < leftWall) curr.x = curr.x + 1;
+			if(curr.x > rightWall) curr.x = curr.x - 1;
+			if(curr.y > upWall) curr.y = curr.y - 1;
+			if(curr.y < downWall) curr.y = curr.y + 1;
 			if(lastKey != currKey)
 			{
 				array.Push(curr);
