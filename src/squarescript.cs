@@ -184,13 +184,13 @@ public class squarescript : MonoBehaviour
 		var halfButtonWidth = buttonWidth / 2;
 		var halfButtonHeight = buttonHeight / 2;
 		GUI.BeginGroup(new Rect(centeredX - halfButtonWidth, centeredY - halfButtonHeight, buttonWidth, buttonHeight));
-		var instructions = new Rect(halfButtonWidth - 400 / 2, halfButtonHeight - 160 / 2, 400, 160);
+		var instructions = new Rect(halfButtonWidth - buttonWidth / 2, halfButtonHeight - 160 / 2, buttonWidth, 160);
 		var header = "Use the arrow keys to collect all the coins.\n (Click to begin)";
 		if(level == 0 && !started)
 			if(GUI.Button(instructions, header))
 				started = true;
 
-		var instructions2 = new Rect(halfButtonWidth - 400 / 2, halfButtonHeight - 160 / 2, 400, 160);
+		var instructions2 = new Rect(halfButtonWidth - buttonWidth / 2, halfButtonHeight - 160 / 2, buttonWidth, 160);
 		var header2 = "The red square is trying to chase you! If you get hit, you'll be sent back to base\n (Click to begin)";
 		if(level == 1 && !started)
 			if(GUI.Button(instructions2, header2))
@@ -198,7 +198,7 @@ public class squarescript : MonoBehaviour
 
 		if(win)
 		{
-			var instructions3 = new Rect(halfButtonWidth - 400 / 2, halfButtonHeight - 160 / 2, 400, 160);
+			var instructions3 = new Rect(halfButtonWidth - buttonWidth / 2, halfButtonHeight - 160 / 2, buttonWidth, 160);
 			var header3 = "You win! Click here to proceed to the next level :D";
 			GUI.skin.button = style;
 			if(GUI.Button(instructions3, header3))
@@ -206,7 +206,7 @@ public class squarescript : MonoBehaviour
 		}
 		if(lose)
 		{
-			var instructions3 = new Rect(halfButtonWidth - 400 / 2, halfButtonHeight - 160 / 2, 400, 160);
+			var instructions3 = new Rect(halfButtonWidth - buttonWidth / 2, halfButtonHeight - 160 / 2, buttonWidth, 160);
 			var header3 = "You lose :( Click to try again.";
 			GUI.skin.button = style;
 			if(GUI.Button(instructions3, header3))

@@ -35,7 +35,7 @@ public class title : MonoBehaviour
 		if (GUI.Button(instructions, String.Empty))
 			SceneManager.LoadScene("level1");
 		GUI.skin.button = style2;
-		if (GUI.Button(new Rect(halfButtonWidth - 200, halfButtonHeight - buttonHeightSmall / 2 + 110, 400, buttonHeightSmall), String.Empty))
+		if (GUI.Button(new Rect(halfButtonWidth - buttonWidth / 2, halfButtonHeight - buttonHeightSmall / 2 + 110, buttonWidth, buttonHeightSmall), String.Empty))
 			SceneManager.LoadScene("level1");
 		GUI.EndGroup();
 	}
