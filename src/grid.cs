@@ -31,8 +31,8 @@ public class grid : MonoBehaviour
 	public virtual void Start()
 	{
 		bound = GetComponent<Renderer>();
-		var bottomLeftCell = bound.bounds.center;
-		print(bottomLeftCell);
+		var center = bound.bounds.center;
+		print(center);
 	}
 
 	public virtual void Update()
