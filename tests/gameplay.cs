@@ -1,11 +1,11 @@
-// One short test for each job of ../shared/JOBS.md, played through the host in example/.
+// One short test for each thing the game does, played through the host in example/.
 using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class jobs
+public class gameplay
 {
 	static void Frames(int count, string key = null)
 	{
